@@ -1,0 +1,13 @@
+using System;
+using Microsoft.SqlServer.Server;
+using System.Data.SqlTypes;
+public class CoolFunctions
+{
+    [Microsoft.SqlServer.Server.SqlFunction]
+    public static SqlString CoolEncrypt(SqlString Data)
+    {
+        char[] TBE = Data.ToString().ToCharArray();
+        Array.Reverse(TBE);
+        return new string(TBE);
+    }
+}

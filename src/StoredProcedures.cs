@@ -1,0 +1,33 @@
+using System.Data.SqlClient;
+using Microsoft.SqlServer.Server;
+using System.IO;
+using System.Text;
+using System.Xml;
+using System.Xml.XPath;
+using System.Xml.Xsl;
+
+public partial class StoredProcedures
+{
+    [Microsoft.SqlServer.Server.SqlProcedure]
+    public static void spTransformXML(System.Data.SqlTypes.SqlXml rawXML, System.Data.SqlTypes.SqlXml rawXSLT)
+    {
+        SqlPipe Soliton = SqlContext.Pipe;
+
+        XmlDocument XML = new XmlDocument();
+        XML.XmlResolver = null;
+        XML.LoadXml(rawXML.Value);
+        XmlDocument XSLT = new XmlDocument();
+        XSLT.XmlResolver = null;
+        XSLT.LoadXml(rawXSLT.Value);
+        XslCompiledTransform XSL = new XslCompiledTransform();
+        XSL.Load((IXPathNavigable)XSLT);
+
+        Stream RTBS = new MemoryStream();
+        XmlWriter XW = new XmlTextWriter(RTBS, Encoding.UTF8);
+        XSL.Transform((IXPathNavigable)XML, null, XW);
+        RTBS.Position = 0;
+        StreamReader SR = new StreamReader(RTBS);
+        Soliton.Send(SR.ReadToEnd());
+        SR.Close();
+    }
+}

@@ -9,7 +9,7 @@ switch (args[0])
         Console.WriteLine(CoolFunctions.CoolEncrypt(args[1]));
         break;
     case "DMS":
-        Console.WriteLine(DMS.Parse(args[1])?.ToString());
+        Console.WriteLine(DMS.Parse(args[1]));
         break;
     case "spTransformXML":
         StoredProcedures.spTransformXML(new SqlXml(File.OpenRead(args[1])), new SqlXml(File.OpenRead(args[2])));

@@ -52,9 +52,9 @@ public class DMS : INullable
     public static DMS Parse(SqlString s)
     {
         if (s.IsNull || s.Value.ToLower().Equals("null"))
-            return null;
+            return Null;
         DMS R = new DMS();
-        string[] test = s.Value.Split('.');
+        string[] test = s.Value.Split('.', '°', '\'');
         R.DD = Int16.Parse(test[0]);
         R.MM = Int16.Parse(test[1]);
         R.SS = Int16.Parse(test[2]);

@@ -27,7 +27,9 @@ public partial class StoredProcedures
         XSL.Transform((IXPathNavigable)XML, null, XW);
         RTBS.Position = 0;
         StreamReader SR = new StreamReader(RTBS);
-        Soliton.Send(SR.ReadToEnd());
+        string R = SR.ReadToEnd();
+        for (int i = 0; i < R.Length; i += 4000)
+            Soliton.Send(R.Substring(i, System.Math.Min(4000, R.Length - i)));
         SR.Close();
     }
 }

@@ -12,7 +12,11 @@ namespace Microsoft.SqlServer.Server
 
     public class SqlPipe
     {
-        // Sends the message to the client: here, a line on standard output.
-        public void Send(string message) => Console.WriteLine(message);
+        // Sends the message to the client: here, a line on standard output. Like SQL Server, refuses more than 4000 characters.
+        public void Send(string message)
+        {
+            if (message.Length > 4000) throw new ArgumentOutOfRangeException(nameof(message));
+            Console.WriteLine(message);
+        }
     }
 }

@@ -11,7 +11,7 @@ public partial class StoredProcedures
     [Microsoft.SqlServer.Server.SqlProcedure]
     public static void spTransformXML(System.Data.SqlTypes.SqlXml rawXML, System.Data.SqlTypes.SqlXml rawXSLT)
     {
-        SqlPipe Soliton = SqlContext.Pipe;
+        SqlPipe Pipe = SqlContext.Pipe;
 
         XmlDocument XML = new XmlDocument();
         XML.XmlResolver = null;
@@ -20,16 +20,16 @@ public partial class StoredProcedures
         XSLT.XmlResolver = null;
         XSLT.LoadXml(rawXSLT.Value);
         XslCompiledTransform XSL = new XslCompiledTransform();
-        XSL.Load((IXPathNavigable)XSLT);
+        XSL.Load(XSLT);
 
         Stream RTBS = new MemoryStream();
         XmlWriter XW = new XmlTextWriter(RTBS, Encoding.UTF8);
-        XSL.Transform((IXPathNavigable)XML, null, XW);
+        XSL.Transform(XML, null, XW);
         RTBS.Position = 0;
         StreamReader SR = new StreamReader(RTBS);
         string R = SR.ReadToEnd();
         for (int i = 0; i < R.Length; i += 4000)
-            Soliton.Send(R.Substring(i, System.Math.Min(4000, R.Length - i)));
+            Pipe.Send(R.Substring(i, System.Math.Min(4000, R.Length - i)));
         SR.Close();
     }
 }

@@ -54,10 +54,10 @@ public class DMS : INullable
         if (s.IsNull || s.Value.ToLower().Equals("null"))
             return Null;
         DMS R = new DMS();
-        string[] test = s.Value.Split('.', '°', '\'');
-        R.DD = Int16.Parse(test[0]);
-        R.MM = Int16.Parse(test[1]);
-        R.SS = Int16.Parse(test[2]);
+        string[] parts = s.Value.Split('.', '°', '\'');
+        R.DD = Int16.Parse(parts[0]);
+        R.MM = Int16.Parse(parts[1]);
+        R.SS = Int16.Parse(parts[2]);
         R.bIsNull = false;
 
         return R;

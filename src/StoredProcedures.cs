@@ -3,7 +3,6 @@ using Microsoft.SqlServer.Server;
 using System.IO;
 using System.Text;
 using System.Xml;
-using System.Xml.XPath;
 using System.Xml.Xsl;
 
 public partial class StoredProcedures
